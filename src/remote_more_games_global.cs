@@ -21,6 +21,11 @@ public class remote_more_games_global : MonoBehaviour
 	string serverUrl = string.Empty;
 	string account_string = string.Empty;
 
+	void Awake ()
+	{
+		DontDestroyOnLoad (gameObject);
+	}
+
 	void Start ()
 	{
 		if (account_name_is == account_is.aag) {

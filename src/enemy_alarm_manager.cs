@@ -1,0 +1,4 @@
+public class enemy_alarm_manager
+{
+    public static int enemy_alarmed;
+}

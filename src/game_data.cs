@@ -1,0 +1,4 @@
+public class game_data
+{
+	public static bool is_game_end;
+}
