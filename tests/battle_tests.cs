@@ -30,12 +30,14 @@ public class battle_tests
 	[Fact]
 	public void a_soldier_dies_once_and_its_body_goes ()
 	{
+		int alarmed = enemy_alarm_manager.enemy_alarmed;
 		battle (1);
-		int killed = GameManager.soldier_killed, alarmed = enemy_alarm_manager.enemy_alarmed;
+		Assert.Equal (alarmed + 1, enemy_alarm_manager.enemy_alarmed);
+		int killed = GameManager.soldier_killed;
 		play.run ("soldier_2 damage_is 20", "soldier_3 damage_is 20", "soldier_3 damage_is 20");
 		Assert.Equal (3, part<GameManager> ("player").soldiers_left);
 		Assert.Equal (killed + 2, GameManager.soldier_killed);
-		Assert.Equal (alarmed - 1, enemy_alarm_manager.enemy_alarmed);
+		Assert.Equal (alarmed, enemy_alarm_manager.enemy_alarmed);
 		Assert.Null (part<Collider> ("soldier_3"));
 		Assert.Equal ("free_cover", scenes.find ("cover_1").tag);
 		Assert.Equal ("free_cover", scenes.find ("cover_2").tag);

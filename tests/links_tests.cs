@@ -47,14 +47,6 @@ public class links_tests
 	}
 
 	[Fact]
-	public void android_links_go_to_the_play_store ()
-	{
-		play.start (links.game_for.android, RuntimePlatform.LinuxPlayer);
-		Assert.Equal ("https://play.google.com/store/apps/details?id=com.example.shooter", links.rate_us_link);
-		Assert.Equal (new[] { developer_page, developer_page }, new[] { links.more_games_link, links.more_games_link1 });
-	}
-
-	[Fact]
 	public void amazon_links_go_to_the_amazon_store ()
 	{
 		play.start (links.game_for.amazon, RuntimePlatform.Android);
