@@ -54,6 +54,8 @@ namespace UnityEngine
 
 		public static void load_scene (string scene) => pending = scene;
 
+		internal static int after (float seconds) => time + (int)(seconds * 1000);
+
 		public static void start (string scene) => load (scene, false);
 
 		public static void frame ()
@@ -94,7 +96,6 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToArray ())
 				if (!kept.Contains (root (go)))
 					remove (go);
-			coroutines.RemoveAll (c => !objects.Contains (c.owner.gameObject));
 			build (scene);
 			loading = false;
 			foreach (GameObject go in objects.ToArray ())

@@ -34,7 +34,7 @@ namespace UnityEngine
 
 		public static void Destroy (Object obj, float t)
 		{
-			Host.later.Add ((obj, Host.time + (int)(t * 1000)));
+			Host.later.Add ((obj, Host.after (t)));
 		}
 
 		public static Object FindObjectOfType (Type type)
@@ -153,6 +153,6 @@ namespace UnityEngine
 		public void StartCoroutine (IEnumerator routine) => Host.start_coroutine (this, routine, null);
 		public void StartCoroutine (string methodName) => Host.start_coroutine (this, (IEnumerator)Host.call (this, methodName, null), methodName);
 		public void StopCoroutine (string methodName) => Host.coroutines.RemoveAll (c => c.owner == this && c.name == methodName);
-		public void Invoke (string methodName, float time) => Host.invokes.Add ((this, methodName, Host.time + (int)(time * 1000)));
+		public void Invoke (string methodName, float time) => Host.invokes.Add ((this, methodName, Host.after (time)));
 	}
 }
