@@ -90,6 +90,7 @@ public static class scenes
 			music_sound_btn swap = button.AddComponent<music_sound_btn> ();
 			swap.on_sprite = new Sprite { name = name + "_on" };
 			swap.off_sprite = new Sprite { name = name + "_off" };
+			swap.is_sound = name == "sound_btn";
 			button.AddComponent<Image> ().sprite = swap.on_sprite;
 		}
 		return panel;

@@ -77,6 +77,8 @@ public class main_menu_1 : MonoBehaviour
 		float temp_1=PlayerPrefs.GetFloat("sound_value");
        	GameManager1.sound_volume = temp_1 ;	
 		}
+		isMusicMute = GameManager1.music_volume == 0f;
+		isSoundMute = GameManager1.sound_volume == 0f;
 
 		if (!PlayerPrefs.HasKey ("levels_unlocked"))
 		{
@@ -316,8 +318,8 @@ public class main_menu_1 : MonoBehaviour
 	
 	//------------------------------------------  M U S I C  B T N
 	public void music_clicked(GameObject button_clicked){
-		// Toggles between 0 and 1, replacing any slider value. isMusicMute starts false on every
-		// load whatever the stored volume is, so the first click always mutes.
+		// Toggles between 0 and 1, replacing any slider value. isMusicMute starts from the stored
+		// volume, so the first click unmutes a stored 0.
 		if (!isMusicMute) 
 		{
 			Camera.main.SendMessage ("Click");
@@ -592,7 +594,7 @@ public class main_menu_1 : MonoBehaviour
 				
 				if (!PlayerPrefs.HasKey ("sound_value")) {
 					PlayerPrefs.SetFloat ("sound_value", 0.5f);
-				GameManager1.music_volume = 0.5f ;
+				GameManager1.sound_volume = 0.5f ;
 				}
 				
 				// Refreshes the displays so they show the defaults just written.

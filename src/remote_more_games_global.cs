@@ -103,7 +103,7 @@ public class remote_more_games_global : MonoBehaviour
 	void MoreApps ()
 	{
 		WWW www = new WWW (serverUrl);
-		StartCoroutine (WaitForRequest (www));
+		StartCoroutine ("WaitForRequest", www);
 	}
 
 	IEnumerator WaitForRequest (WWW www)
@@ -112,6 +112,7 @@ public class remote_more_games_global : MonoBehaviour
 		if (www.error == null) {
 			links.more_games_link1 = www.text;
 		}
+		www.Dispose ();
 	}
 
 	void fetch_new_url ()

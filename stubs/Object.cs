@@ -151,7 +151,7 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public void StartCoroutine (IEnumerator routine) => Host.start_coroutine (this, routine, null);
-		public void StartCoroutine (string methodName) => Host.start_coroutine (this, (IEnumerator)Host.call (this, methodName, null), methodName);
+		public void StartCoroutine (string methodName, object value = null) => Host.start_coroutine (this, (IEnumerator)Host.call (this, methodName, value), methodName);
 		public void StopCoroutine (string methodName) => Host.coroutines.RemoveAll (c => c.owner == this && c.name == methodName);
 		public void Invoke (string methodName, float time) => Host.invokes.Add ((this, methodName, Host.after (time)));
 	}

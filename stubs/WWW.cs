@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public class WWW
+	public class WWW : System.IDisposable
 	{
 		readonly Task<string> request;
 
@@ -24,5 +24,6 @@ namespace UnityEngine
 		public bool isDone => request.IsCompleted;
 		public string text => request.IsCompletedSuccessfully ? request.Result : string.Empty;
 		public string error => request.Exception?.GetBaseException ().Message;
+		public void Dispose () { }
 	}
 }
