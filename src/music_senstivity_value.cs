@@ -21,12 +21,8 @@ public class music_senstivity_value : MonoBehaviour
 	public void on_slider_change ()
 	{
 		
-		float temp_f = sen_slider.value;
-		float temp_f1 = temp_f * 1.0f;
 		// Limits the volume to 0–1, so 1.3 becomes 1.
-		temp_f1 = Mathf.Clamp (temp_f1, 0.0f, 1.0f);
-		
-		GameManager1.music_volume = temp_f1;
+		GameManager1.music_volume = Mathf.Clamp (sen_slider.value, 0.0f, 1.0f);
 		
 		set_value ();
 		
@@ -37,10 +33,9 @@ public class music_senstivity_value : MonoBehaviour
 	{
 		
 		
-		float temp_f = GameManager1.music_volume;
-		temp_f /= 1.0f;
-		sen_slider.value = temp_f;
-		PlayerPrefs.SetFloat ("music_value", temp_f);
+		float volume = GameManager1.music_volume;
+		sen_slider.value = volume;
+		PlayerPrefs.SetFloat ("music_value", volume);
 		
 	}
 }

@@ -21,12 +21,8 @@ public class sound_senstivity_value : MonoBehaviour
 	public void on_slider_change ()
 	{
 		
-		float temp_f = sen_slider.value;
-		float temp_f1 = temp_f * 1.0f;
 		// Limits the volume to 0–1, so -0.2 becomes 0.
-		temp_f1 = Mathf.Clamp (temp_f1, 0.0f, 1.0f);
-		
-		GameManager1.sound_volume = temp_f1;
+		GameManager1.sound_volume = Mathf.Clamp (sen_slider.value, 0.0f, 1.0f);
 		
 		set_value ();
 		
@@ -35,10 +31,9 @@ public class sound_senstivity_value : MonoBehaviour
 	
 	public void set_value ()
 	{
-		float temp_f = GameManager1.sound_volume;
-		temp_f /= 1.0f;
-		sen_slider.value = temp_f;
-		PlayerPrefs.SetFloat ("sound_value", temp_f);
+		float volume = GameManager1.sound_volume;
+		sen_slider.value = volume;
+		PlayerPrefs.SetFloat ("sound_value", volume);
 		
 	}
 }
