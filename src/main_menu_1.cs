@@ -69,13 +69,11 @@ public class main_menu_1 : MonoBehaviour
 		set_player_prefs();
 		if(PlayerPrefs.HasKey("music_value"))
 		{
-		float temp_1=PlayerPrefs.GetFloat("music_value");
-       	GameManager1.music_volume = temp_1 ;	
+       	GameManager1.music_volume = PlayerPrefs.GetFloat("music_value");
 		}
 		if(PlayerPrefs.HasKey("sound_value"))
 		{
-		float temp_1=PlayerPrefs.GetFloat("sound_value");
-       	GameManager1.sound_volume = temp_1 ;	
+       	GameManager1.sound_volume = PlayerPrefs.GetFloat("sound_value");
 		}
 		isMusicMute = GameManager1.music_volume == 0f;
 		isSoundMute = GameManager1.sound_volume == 0f;
@@ -158,9 +156,9 @@ public class main_menu_1 : MonoBehaviour
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		
 		// Refreshes the value displays after the stored volumes are applied.
-		show_values[] show_arry = FindObjectsOfType (typeof(show_values)) as show_values[];
-		foreach (show_values temp_h in show_arry) {
-			temp_h.show();
+		show_values[] value_displays = FindObjectsOfType (typeof(show_values)) as show_values[];
+		foreach (show_values value_display in value_displays) {
+			value_display.show();
 		}
 		
 		// A value of 1 means consent is not given yet, so the dialog is shown. yes_consent stores
@@ -220,8 +218,8 @@ public class main_menu_1 : MonoBehaviour
 		level_selection_panel.SetActive (true);
 		Camera.main.SendMessage ("Click");
 		if (anim.Length > 0) {
-			foreach (GameObject var in anim) {
-				var.SetActive (false);
+			foreach (GameObject anim_obj in anim) {
+				anim_obj.SetActive (false);
 			}
 		}
 
@@ -243,8 +241,8 @@ public class main_menu_1 : MonoBehaviour
 		setting_menu_panel.SetActive (true);
 		Camera.main.SendMessage ("Click");
 		if (anim.Length > 0) {
-			foreach (GameObject var in anim) {
-				var.SetActive (false);
+			foreach (GameObject anim_obj in anim) {
+				anim_obj.SetActive (false);
 			}
 		}
 
@@ -526,14 +524,14 @@ public class main_menu_1 : MonoBehaviour
 	/// <summary>
 	/// 1 opens the rate popup and 0 quits. Any other value does nothing.
 	/// </summary>
-	public void yes_or_no(int temp)
+	public void yes_or_no(int answer)
 	{
-		if (temp == 1) {
+		if (answer == 1) {
 			want_to_rate.SetActive (false);
 			PlayerPrefs.SetInt ("yes_no_rate_us", 1);
 			show_pop_up ();
 		}else{
-			if(temp == 0)
+			if(answer == 0)
 			{
 				want_to_rate.SetActive (false);
 				PlayerPrefs.SetInt ("yes_no_rate_us", 0);
@@ -598,9 +596,9 @@ public class main_menu_1 : MonoBehaviour
 				}
 				
 				// Refreshes the displays so they show the defaults just written.
-				show_values[] show_arry = FindObjectsOfType (typeof(show_values)) as show_values[];
-				foreach (show_values temp_h in show_arry) {
-					temp_h.show();
+				show_values[] value_displays = FindObjectsOfType (typeof(show_values)) as show_values[];
+				foreach (show_values value_display in value_displays) {
+					value_display.show();
 				}
 	}
 
