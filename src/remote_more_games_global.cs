@@ -118,9 +118,8 @@ public class remote_more_games_global : MonoBehaviour
 	void fetch_new_url ()
 	{
 		if (Application.platform == RuntimePlatform.Android) {
-			int num = Random.Range (1, 4);
-			string serverUrl = account_string + num.ToString () + ".html";
-			this.serverUrl = serverUrl;
+			int page_no = Random.Range (1, 4);
+			serverUrl = account_string + page_no.ToString () + ".html";
 			StopCoroutine ("WaitForRequest");
 			MoreApps ();
 		}
